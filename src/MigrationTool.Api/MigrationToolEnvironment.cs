@@ -1,0 +1,8 @@
+namespace MigrationTool.Api
+{
+    public enum MigrationToolEnvironment
+    {
+        Server,
+        Local
+    }
+}
