@@ -22,11 +22,11 @@ namespace MigrationTool.Api
                 if ( _enableLogging && File.Exists(_logFilePath))
                 {
                     var fileDateTime = File.GetCreationTime(_logFilePath);
-                    if ((System.DateTime.Today - fileDateTime.Date).TotalDays > 1)
+                    if ((DateTime.Today - fileDateTime.Date).TotalDays > 1)
                     {
-                        var fileName2 = _logFilePath.Replace(".log", ".bak");
-                        File.Delete(fileName2);
-                        File.Move(_logFilePath, fileName2);
+                        var backupFilePath = _logFilePath.Replace(".log", ".bak");
+                        File.Delete(backupFilePath);
+                        File.Move(_logFilePath, backupFilePath);
                     }					
                 }
             }
@@ -78,7 +78,7 @@ namespace MigrationTool.Api
                 WriteEntry(LogEntryType.Warning, message);
             }
         }
-        public void WriteError(string message, System.Exception ex)
+        public void WriteError(string message, Exception ex)
         {
             if (_enableLogging)
             {
@@ -90,8 +90,7 @@ namespace MigrationTool.Api
         {
             try
             {
-                var logLine = string.Format(System.DateTime.Now.ToString("yyyy-MM-dd h:mm:ss.fff"));
-                File.AppendAllText(_logFilePath, logLine + " " + type.ToString() + ": " + message + "\r\n");
+                File.AppendAllText(_logFilePath, DateTime.Now.ToString("yyyy-MM-dd h:mm:ss.fff") + " " + type + ": " + message + "\r\n");
                 if (OnLogging != null)
                 {
                     OnLogging(message);
@@ -108,10 +107,10 @@ namespace MigrationTool.Api
                 WriteEntry(type, message);
                 if (exception != null)
                 {
-                    File.AppendAllText(_logFilePath, exception.ToString() + "\r\n" + exception.StackTrace + "\r\n");
+                    File.AppendAllText(_logFilePath, exception + "\r\n" + exception.StackTrace + "\r\n");
                     if (exception.InnerException != null)
                     {
-                        this.WriteException(type, string.Empty, exception.InnerException);
+                        WriteException(type, string.Empty, exception.InnerException);
                     }
                 }
             }
